@@ -1,0 +1,9 @@
+namespace HomePantry;
+
+public partial class AppShell : Shell
+{
+    public AppShell()
+    {
+        InitializeComponent();
+    }
+}
