@@ -1,9 +1,11 @@
 namespace HomePantry;
+using HomePantry.Views;
 
 public partial class AppShell : Shell
 {
     public AppShell()
     {
         InitializeComponent();
+        Routing.RegisterRoute(nameof(ProductDetailPage), typeof(ProductDetailPage));
     }
 }

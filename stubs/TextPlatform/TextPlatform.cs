@@ -1,6 +1,7 @@
 // Stand-in for the .NET MAUI platform (Android, iOS, Windows), which needs a workload and a device
 // that this machine lacks. It plays the platform's part for this app and no more: it starts the app,
 // shows the current page as text, taps the item whose number is typed, and prints alerts.
+using System.Reflection;
 using HomePantry;
 using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Handlers;
@@ -43,7 +44,7 @@ public class TextPlatform
 
     private void Show(IVisualTreeElement element)
     {
-        if (element is View view && view is Button)
+        if (element is View view && (view is Button || view.GestureRecognizers.OfType<TapGestureRecognizer>().Any()))
         {
             tappable.Add(view);
             output.Write($"[{tappable.Count}] ");
@@ -60,7 +61,13 @@ public class TextPlatform
 
     public void Tap(int number)
     {
-        ((IButton)tappable[number - 1]).Clicked();
+        var view = tappable[number - 1];
+        if (view is IButton button)
+            button.Clicked();
+        else
+            foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>())
+                typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.NonPublic | BindingFlags.Instance)!
+                    .Invoke(tap, new object?[] { view, null });
     }
 
     private Task<bool> ShowAlert(Page page, AlertArguments alert)

@@ -8,6 +8,8 @@ public partial class ProductCard : ContentView
         BindableProperty.Create(nameof(ProductInfo), typeof(string), typeof(ProductCard));
     public static readonly BindableProperty ExpiryDateProperty =
         BindableProperty.Create(nameof(ExpiryDate), typeof(string), typeof(ProductCard));
+    public static readonly BindableProperty ProductKeyProperty =
+        BindableProperty.Create(nameof(ProductKey), typeof(string), typeof(ProductCard));
 
     public string ProductName
     {
@@ -27,8 +29,19 @@ public partial class ProductCard : ContentView
         set => SetValue(ExpiryDateProperty, value);
     }
 
+    public string ProductKey
+    {
+        get => (string)GetValue(ProductKeyProperty);
+        set => SetValue(ProductKeyProperty, value);
+    }
+
     public ProductCard()
     {
         InitializeComponent();
+    }
+
+    private async void Card_Tapped(object? sender, TappedEventArgs e)
+    {
+        await Shell.Current.GoToAsync($"{nameof(ProductDetailPage)}?name={ProductKey}");
     }
 }
